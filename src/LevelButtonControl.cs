@@ -7,7 +7,7 @@ public class LevelButtonControl : MonoBehaviour {
 	
 	void Awake () {
 		
-		array = PlayerPrefsX.GetBoolArray("levelHold");
+		array = PlayerPrefsX.GetBoolArray("levelBlock");
 		if(array.Length > levelCountHold){
 			if(array[levelCountHold]){
 				Destroy(gameObject);
@@ -19,7 +19,7 @@ public class LevelButtonControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		array = PlayerPrefsX.GetBoolArray("levelHold");
+		array = PlayerPrefsX.GetBoolArray("levelBlock");
 		if(array.Length > levelCountHold){
 			if(array[levelCountHold]){
 				Destroy(gameObject);

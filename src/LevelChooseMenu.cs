@@ -10,15 +10,15 @@ public class LevelChooseMenu : MonoBehaviour {
 	private bool[] array;
 	
 	void Awake () {
-		array = PlayerPrefsX.GetBoolArray("levelHold",false,20);
+		array = PlayerPrefsX.GetBoolArray("levelBlock",false,20);
 		if(array.Length > 0){
 			if(!array[0] ){
 				array[0] = true;	
-				PlayerPrefsX.SetBoolArray("levelHold",array);
+				PlayerPrefsX.SetBoolArray("levelBlock",array);
 			}
 		}else{
 			array[0] = true;	
-			PlayerPrefsX.SetBoolArray("levelHold",array);		
+			PlayerPrefsX.SetBoolArray("levelBlock",array);		
 		}	
 	}
 	
@@ -40,7 +40,7 @@ public class LevelChooseMenu : MonoBehaviour {
 			 	LoadingText.text = (_lvlCount+1) +". level locked !!";		
 			}
 		}
-		PlayerPrefsX.SetBoolArray("levelHold",array);
+		PlayerPrefsX.SetBoolArray("levelBlock",array);
 	}
 	
 	public void MenuChange(){

@@ -16,9 +16,9 @@ public class UIMenuList : MonoBehaviour {
 	{
 		isPause=false;
 
-		// "sesAcikmi" drives only this label. Update sets AudioListener.pause every frame from
-		// "isSoundPlay", so that preference wins.
-		isSound=PlayerPrefsX.GetBool("sesAcikmi",true);
+		// The label starts from the saved "isSoundPlay" setting, which Update also applies to
+		// AudioListener.pause every frame.
+		isSound=PlayerPrefsX.GetBool("isSoundPlay",true);
 		if(isSound)
 		{
 		
@@ -138,7 +138,7 @@ public class UIMenuList : MonoBehaviour {
 
 	public void SoundButton(Text txt)
 	{
-		isSound=PlayerPrefsX.GetBool("sesAcikmi",true);
+		isSound=PlayerPrefsX.GetBool("isSoundPlay",true);
 		isSound=!isSound;
 		if(!isSound)
 		{
@@ -146,7 +146,7 @@ public class UIMenuList : MonoBehaviour {
 			AudioListener.pause=true;
 
 			txt.text="Sound OFF";
-			PlayerPrefsX.SetBool("sesAcikmi",isSound);
+			PlayerPrefsX.SetBool("isSoundPlay",isSound);
 		}
 		else
 		{
@@ -154,7 +154,7 @@ public class UIMenuList : MonoBehaviour {
 			AudioListener.pause=false;
 
 			txt.text="Sound ON";
-			PlayerPrefsX.SetBool("sesAcikmi",isSound);
+			PlayerPrefsX.SetBool("isSoundPlay",isSound);
 		}
 
 
