@@ -11,7 +11,11 @@ public class GameFinishPage : MonoBehaviour {
 	void Start () 
 	{
 		uiItem=GameObject.FindGameObjectsWithTag("uiItem");
-		gameScript=GameObject.FindGameObjectWithTag("game").GetComponent<GameScript>();
+		GameObject game=GameObject.FindGameObjectWithTag("game");
+		if(game)
+		{
+			gameScript=game.GetComponent<GameScript>();
+		}
 
 
 	}
@@ -24,7 +28,11 @@ public class GameFinishPage : MonoBehaviour {
 		}
 		if(!gameScript)
 		{
-			gameScript=GameObject.FindGameObjectWithTag("game").GetComponent<GameScript>();
+			GameObject game=GameObject.FindGameObjectWithTag("game");
+			if(game)
+			{
+				gameScript=game.GetComponent<GameScript>();
+			}
 		}
 		else
 		{

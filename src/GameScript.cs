@@ -41,7 +41,7 @@ public class GameScript : MonoBehaviour {
 	void Update () {
 		min = (int)_levelTimeLeft / 60;
 		sec = (int)_levelTimeLeft % 60;
-		if(!isClear){
+		if(!isClear && !isCrashed){
 			if(_levelTimeLeft > 0){
 				_levelTimeLeft -= 1 * Time.deltaTime;	
 			}else{

@@ -22,7 +22,10 @@ public class UIControlGui : MonoBehaviour {
 
 
 
-		// Runs every frame and needs gui to be non-null.
-		Debug.LogError("gameObject - "+gui.name+"--> active :"+gui.active);
+		// Runs every frame while gui is set.
+		if(gui)
+		{
+			Debug.LogError("gameObject - "+gui.name+"--> active :"+gui.active);
+		}
 	}
 }

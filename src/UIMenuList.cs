@@ -31,11 +31,6 @@ public class UIMenuList : MonoBehaviour {
 			AudioListener.pause=true;	
 			_txt.text="SOUND OFF";	
 		}
-		if(Input.GetKey(KeyCode.Escape))
-		{
-			isPause=!isPause;
-		}
-
 		siren=GameObject.FindWithTag("siren");
 		uiItem=GameObject.FindGameObjectsWithTag("uiItem");
 	
@@ -67,6 +62,11 @@ public class UIMenuList : MonoBehaviour {
 
 	
 
+
+		if(Input.GetKeyUp(KeyCode.Escape))
+		{
+			isPause=!isPause;
+		}
 
 		// Pause freezes time, shows buttons 2 to 4, hides buttons 0 and 1 and every "uiItem"
 		// object. Resume reverses all of it.
