@@ -17,10 +17,10 @@ public class CarParkingSpot : MonoBehaviour {
 		inBound = 0;
 		car = GameObject.FindGameObjectWithTag("Car");
 		if(car){
-			 Bounds parktb = this.gameObject.collider.bounds;
+			Bounds spotBounds = this.gameObject.collider.bounds;
 			GameObject[] sensors =  GameObject.FindGameObjectsWithTag("carSensor");
 			foreach (GameObject sensor in sensors) {
-				if(parktb.Contains(sensor.transform.position)){
+				if(spotBounds.Contains(sensor.transform.position)){
 					inBound ++;
 				}
 			}

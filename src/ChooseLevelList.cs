@@ -147,13 +147,13 @@ public class ChooseLevelList : MonoBehaviour {
 	/// <summary>
 	/// Takes a 1-based level number and returns false for numbers above the stored array length.
 	/// </summary>
-	bool checkLevel(int _count)
+	bool checkLevel(int levelNumber)
 	{
 		bool[] levelControl=PlayerPrefsX.GetBoolArray("levelBlock",false,LevelCount);
 
-		if(_count<=levelControl.Length)
+		if(levelNumber<=levelControl.Length)
 		{
-			if(levelControl[_count-1])
+			if(levelControl[levelNumber-1])
 				return true;
 			else
 				return false;
@@ -176,28 +176,28 @@ public class ChooseLevelList : MonoBehaviour {
 		{
 			if(levelControl.Length >0)
 			{
-				bool[] _arr=new bool[LevelCount];
-				if(_arr.Length>0)
+				bool[] resized=new bool[LevelCount];
+				if(resized.Length>0)
 				{
-					_arr[0]=true;
+					resized[0]=true;
 					
 				}
-				int _note=0;
-				if(_arr.Length>levelControl.Length)
+				int keepCount=0;
+				if(resized.Length>levelControl.Length)
 				{
-					_note=levelControl.Length;
+					keepCount=levelControl.Length;
 					
 				}
 				else
 				{
-					_note=_arr.Length;
+					keepCount=resized.Length;
 				}
-				for(int _count=1;_count<_note;_count++)
+				for(int i=1;i<keepCount;i++)
 				{
-					_arr[_count]=levelControl[_count];
+					resized[i]=levelControl[i];
 					
 				}
-				levelControl=_arr;
+				levelControl=resized;
 				PlayerPrefsX.SetBoolArray("levelBlock",levelControl);
 			}
 			else

@@ -105,12 +105,12 @@ public class UIFunction : MonoBehaviour {
 		gui.SetActive(false);
 		// Picks the next-level panel by tens. For example, _levelCount 13 gives panel 1. Values
 		// past the array fall back to the last panel.
-		int data=gameObject.GetComponent<GameScript>()._levelCount/10;
-		Debug.LogError ("***---*** setLevel:"+data+"-"+gameObject.GetComponent<GameScript>()._levelCount);
+		int panel=gameObject.GetComponent<GameScript>()._levelCount/10;
+		Debug.LogError ("***---*** setLevel:"+panel+"-"+gameObject.GetComponent<GameScript>()._levelCount);
 		clearCanvasObject.SetActive(false);
-		if(data<NextLevelObject.Length)
+		if(panel<NextLevelObject.Length)
 		{
-			NextLevelObject [data].SetActive (true);
+			NextLevelObject [panel].SetActive (true);
 		}
 		else
 		{
