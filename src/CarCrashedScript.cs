@@ -15,7 +15,7 @@ public class CarCrashedScript : MonoBehaviour {
 	}
 	
 	void OnCollisionEnter(Collision col){
-		Debug.LogError(""+ col.gameObject.tag);
+		Debug.LogError(col.gameObject.tag);
 		if(col.gameObject.tag == "crashedItem"){
 			gameScript =  GameObject.FindGameObjectWithTag("game").GetComponent<GameScript>();
 			if(gameScript){

@@ -21,14 +21,13 @@ public class GameScript : MonoBehaviour {
 	public GameObject finishCanvas;
 	public GameObject UI;
 	void Awake () {
-		UnityEngine.Time.timeScale = 1;
+		Time.timeScale = 1;
 	}
 	// Use this for initialization
 	void Start () {
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		if(LevelCountName){
-			string line =  Application.loadedLevelName;
-			string[] strArray = line.Split("_"[0]);
+			string[] strArray = Application.loadedLevelName.Split('_');
 			_levelCount = int.Parse(strArray[1]) -1;	
 			
 		}else{
@@ -43,7 +42,7 @@ public class GameScript : MonoBehaviour {
 		sec = (int)_levelTimeLeft % 60;
 		if(!isClear && !isCrashed){
 			if(_levelTimeLeft > 0){
-				_levelTimeLeft -= 1 * Time.deltaTime;	
+				_levelTimeLeft -= Time.deltaTime;	
 			}else{
 				_levelTimeLeft = 0;
 				GameOutOfTime();
